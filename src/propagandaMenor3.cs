@@ -1,0 +1,55 @@
+using System.Collections;
+using UnityEngine;
+
+/// <summary>
+/// Banner that alternates two adverts and opens a store page when the tagged banner is clicked.
+/// </summary>
+public class propagandaMenor3 : MonoBehaviour
+{
+	public GameObject prop1;
+	public GameObject prop2;
+
+	public void Start()
+	{
+		prop1.gameObject.SetActive(true);
+		StartCoroutine(carrosel());
+	}
+
+	public void Update()
+	{
+		if (Input.GetMouseButtonDown(0))
+		{
+			RaycastHit hit;
+			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+			if (Physics.Raycast(ray, out hit))
+			{
+				if (hit.transform.tag == "moto")
+					Application.OpenURL("market://details?id=com.samplesoft.moto.racing3d");
+			}
+		}
+	}
+
+	public IEnumerator carrosel()
+	{
+		// Ten swaps of 4.2 s, about 42 s in all, ending with the second advert shown.
+		for (int i = 0; i < 10; i++)
+		{
+			if (i % 2 == 0)
+			{
+				prop1.gameObject.SetActive(true);
+				prop2.gameObject.SetActive(false);
+			}
+			else
+			{
+				prop2.gameObject.SetActive(true);
+				prop1.gameObject.SetActive(false);
+			}
+			yield return new WaitForSeconds(4.2f);
+		}
+	}
+
+	public void baixarGame()
+	{
+		Application.OpenURL("market://details?id=com.exampleplay.rally.racing");
+	}
+}
