@@ -281,7 +281,7 @@ namespace UnityEngine
 	{
 		public static string loadedLevelName { get; internal set; } = "";
 		// What the engine would show, kept for the host: the last page opened and whether the game quit.
-		public static string openedURL { get; internal set; }
+		public static string openedURL { get; set; }
 		public static bool quit { get; internal set; }
 
 		/// <summary>
