@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -53,16 +54,14 @@ public abstract class Scene
 	}
 
 	/// <summary>
-	/// How many active scene objects bear that name; it hides them as it counts.
+	/// The active scene objects that bear that name, in the order they joined the scene.
 	/// </summary>
-	protected static int Count(string name)
+	protected static List<GameObject> FindAll(string name)
 	{
-		int count = 0;
-		while (GameObject.Find(name) is GameObject found)
-		{
-			found.SetActive(false);
-			count++;
-		}
-		return count;
+		List<GameObject> found = new List<GameObject>();
+		for (GameObject next; (next = GameObject.Find(name)) != null; next.SetActive(false))
+			found.Add(next);
+		found.ForEach(obj => obj.SetActive(true));
+		return found;
 	}
 }
