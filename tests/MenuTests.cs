@@ -124,10 +124,11 @@ public class MenuTests : Scene
 		Engine.Step();
 		for (int swap = 0; swap < 12; swap++)
 		{
+			Engine.Run(period - 0.1f);
 			bool second = Math.Min(swap, 9) % 2 == 1;
 			Assert.Equal(second, prop2.activeSelf);
 			Assert.Equal(!second, prop1.activeSelf);
-			Engine.Run(period);
+			Engine.Run(0.1f);
 		}
 		Button(tag);
 		Engine.Click(new Vector3(0, 0, 0));
