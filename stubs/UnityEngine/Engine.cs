@@ -34,11 +34,11 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame: a level asked for ends the scene; each active script not yet started gets Start,
+		/// One frame of 0.02 s: a level asked for ends the scene; each active script not yet started gets Start,
 		/// then FixedUpdate and Update; the clock moves on and the coroutines and repeated calls that
 		/// are due go on.
 		/// </summary>
-		public static void Step(float seconds = 0.02f)
+		public static void Step()
 		{
 			if (levelToLoad != null)
 			{
@@ -53,7 +53,7 @@ namespace UnityEngine
 				Call(script, "FixedUpdate", null);
 			foreach (MonoBehaviour script in Running())
 				Call(script, "Update", null);
-			now += seconds;
+			now += 0.02;
 			foreach (Routine routine in routines.ToArray())
 			{
 				if (routine.due > now + 0.0001 || !routines.Contains(routine))
