@@ -15,7 +15,6 @@ public static class Program
 		int mission = args.Length > 0 ? int.Parse(args[0]) : 1;
 		Console.WriteLine("scene: start");
 		new GameObject("loader").AddComponent<carregarJogo>();
-		Engine.Step();
 		WaitFor("menu");
 		Menu().ClickMission(mission);
 		Engine.Run(1);
