@@ -99,7 +99,7 @@ public static class Program
 
 	/// <summary>
 	/// A mission scene: prints the objective, then on a hostage mission walks the player into each
-	/// hostage after the scripts' own two-second reset.
+	/// hostage once the counters show their totals.
 	/// </summary>
 	static void Mission(int mission)
 	{
@@ -126,7 +126,7 @@ public static class Program
 		player.tag = "Player";
 		Collider body = player.AddComponent<Collider>();
 
-		Engine.Run(2.1f);
+		Engine.Run(1.1f);
 		foreach (Text goal in goals)
 			if (goal.active)
 				Console.WriteLine("objective shown: " + goal.name);

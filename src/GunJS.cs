@@ -127,7 +127,7 @@ private void FireBullet () {
 	
 	if (unlimitedAmmo || bulletCount > 0) {
 		// With unlimited ammo the count is never changed.
-		if (!unlimitedAmmo)
+		if (!unlimitedAmmo && podeAtirar == v)
 			bulletCount--;
 
 
@@ -137,6 +137,7 @@ private void FireBullet () {
 			{
 
 			    if(PlayerPrefs.GetString("arma") == "pistola"){
+			        shotInterval = 0.175f;
 			    //Start muzzle
 	        StartCoroutine("muzzle");
 

@@ -40,7 +40,7 @@ public class PlaySoundOnTrigger : MonoBehaviour
 		{
 			AudioSource audioSource = default(AudioSource);
 			audioSource = (AudioSource)GetComponent(typeof(AudioSource));
-			int num2 = UnityEngine.Random.Range(1, sounds.Length);
+			int num2 = UnityEngine.Random.Range(0, sounds.Length);
 			audioSource.PlayOneShot(sounds[num2]);
 		}
 	}

@@ -15,7 +15,7 @@ public class refemControle : MonoBehaviour
 
 	public void Start()
 	{
-		// The reset waits 2 s, so a rescue in the first two seconds is wiped out.
+		// The reset waits for the next frame.
 		StartCoroutine(zerar()); //zerar os pontos de reféns se retornar o mapa
 		int fase = PlayerPrefs.GetInt("objetivo");
 		// Phases 1 to 3 and 7 to 9 need 1, 2 or 3 hostages; any other objective leaves qtdRefens
@@ -34,7 +34,7 @@ public class refemControle : MonoBehaviour
 			{
 				refens = PlayerPrefs.GetInt("refem");
 				refens = refens + 1;
-				audio.PlayOneShot(thanks);
+				AudioSource.PlayClipAtPoint(thanks, transform.position);
 				PlayerPrefs.SetInt("refem", refens);
 				// atualiza texto em tela (mostra os reféns encontrados)
 				GameObject objeto;
@@ -61,7 +61,7 @@ public class refemControle : MonoBehaviour
 
 	public IEnumerator zerar()
 	{
-		yield return new WaitForSeconds(2);
+		yield return null;
 		PlayerPrefs.SetInt("refem", 0);
 	}
 

@@ -94,6 +94,11 @@ public class CombatTests : Scene
 		Assert.Equal("acwr", gun.audio.played[^1].name);
 		Assert.True(gun.muzzleP.renderer.enabled && gun.maoMP5.animation.IsPlaying("atirarMP5"));
 		Assert.Equal(58, gun.bulletCount);
+
+		Engine.Run(0.2f);
+		PlayerPrefs.SetString("arma", "pistola");
+		gun.SetTriggerState(true);
+		Assert.Equal(0.175f, gun.shotInterval);
 	}
 
 	[Fact]
@@ -123,7 +128,7 @@ public class CombatTests : Scene
 		Engine.Run(0.2f);
 		gun.SetTriggerState(true);
 		gun.SetTriggerState(false);
-		Assert.Equal(59, gun.bulletCount);
+		Assert.Equal(60, gun.bulletCount);
 		Assert.Single(FindAll("bullet(Clone)"));
 		Engine.Run(1.6f);
 		gun.SetTriggerState(true);

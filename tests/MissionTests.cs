@@ -69,8 +69,8 @@ public class MissionTests : Scene
 
 		first.SendMessage("OnTriggerEnter", player);
 		Assert.Equal("1", rescued.text);
-		Assert.Equal("thanks", first.audio.played.Single().name);
 		Engine.Step();
+		Assert.Equal("thanks", FindAll("One shot audio").Single().audio.played.Single().name);
 		GameObject second = FindAll("refem(Clone)").Single();
 		Assert.Equal(0, PlayerPrefs.GetInt("Fase3"));
 		Assert.Equal("", Application.loadedLevelName);

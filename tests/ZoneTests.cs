@@ -101,7 +101,7 @@ public class ZoneTests : Scene
 		Assert.Single(voice.played);
 		Engine.Run(60);
 		Assert.InRange(voice.played.Count, 2, 13);
-		Assert.All(voice.played.Skip(1), clip => Assert.Contains(clip, sounds.sounds.Skip(1)));
+		Assert.All(voice.played.Skip(1), clip => Assert.Contains(clip, sounds.sounds));
 
 		Engine.Reset();
 		PlayerPrefs.SetInt("objetivo", 4);

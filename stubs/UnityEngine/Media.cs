@@ -27,6 +27,16 @@ namespace UnityEngine
 			PlayOneShot(clip);
 		}
 
+		/// <summary>
+		/// Plays the clip from a new object at that point, which outlives whatever asked for it.
+		/// </summary>
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
+		{
+			GameObject obj = new GameObject("One shot audio");
+			obj.transform.position = position;
+			obj.AddComponent<AudioSource>().PlayOneShot(clip);
+		}
+
 		internal override Component CopyTo(GameObject copy)
 		{
 			AudioSource source = (AudioSource)base.CopyTo(copy);
