@@ -113,7 +113,6 @@ public static class Program
 
 		GameObject hostage = Engine.Prefab("refem");
 		hostage.AddComponent<Collider>();
-		hostage.AddComponent<AudioSource>();
 		hostage.AddComponent<refemControle>().thanks = Clip("thanks");
 		controladorObjetivos objectives = new GameObject("objetivos").AddComponent<controladorObjetivos>();
 		objectives.refem = hostage;

@@ -15,7 +15,6 @@ public class MissionTests : Scene
 		hostages = refens.contadorTotal = Label("hostages");
 		GameObject hostage = Engine.Prefab("refem");
 		hostage.AddComponent<Collider>();
-		hostage.AddComponent<AudioSource>();
 		hostage.AddComponent<refemControle>().thanks = Clip("thanks");
 		controladorObjetivos objectives = Obj("objetivos").AddComponent<controladorObjetivos>();
 		objectives.refem = hostage;
