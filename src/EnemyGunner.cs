@@ -10,7 +10,7 @@ public class EnemyGunner : MonoBehaviour {
 	public GameObject bala;
 	public GameObject muzzle;
 	public AudioClip somTiro;
-	public bool olhou = new bool ();	
+	public bool olhou;	
 	public Transform inimigo1;
 	public Transform inimigoTransform;
 
@@ -32,9 +32,8 @@ public class EnemyGunner : MonoBehaviour {
 	/// is set, so it is not null here.
 	/// </summary>
 	void  FixedUpdate (){
-		bool xxx = true;
-		if(olhou==xxx){
-		transform.LookAt(new Vector3 (inimigo1.position.x,inimigo1.position.y,inimigo1.position.z));
+		if(olhou){
+		transform.LookAt(inimigo1.position);
 		}
 	}
 	

@@ -118,7 +118,6 @@ public void Reload () {
 }
 
 private void FireBullet () {
-    bool v = true;
 	// FixedUpdate calls this on every physics step while the trigger is held. The time check is
 	// what limits the rate: at 0.175 s, at most about 5.7 shots per second.
 	if (Time.time - lastShotTime < shotInterval)
@@ -127,13 +126,13 @@ private void FireBullet () {
 	
 	if (unlimitedAmmo || bulletCount > 0) {
 		// With unlimited ammo the count is never changed.
-		if (!unlimitedAmmo && podeAtirar == v)
+		if (!unlimitedAmmo && podeAtirar)
 			bulletCount--;
 
 
 
 
-			if (projectileOrigin != null && podeAtirar == v)
+			if (projectileOrigin != null && podeAtirar)
 			{
 
 			    if(PlayerPrefs.GetString("arma") == "pistola"){
@@ -142,7 +141,7 @@ private void FireBullet () {
 	        StartCoroutine("muzzle");
 
             //Add Bullet
-            GameObject instance = Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation) as GameObject;
+            Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation);
 			    }
 			    if(PlayerPrefs.GetString("arma") == "shootgun"){
 			        // The new interval applies from the next shot, because the check above has
@@ -157,7 +156,7 @@ private void FireBullet () {
 	            	StartCoroutine("muzzleShootgun");
 	            	
                     //Add Bullet
-                    GameObject instance2 = Instantiate(shootgunBullet, posicaoBala.transform.position, posicaoBala.transform.rotation) as GameObject;
+                    Instantiate(shootgunBullet, posicaoBala.transform.position, posicaoBala.transform.rotation);
 			    }
 			    
 			    if(PlayerPrefs.GetString("arma") == "mp5"){
@@ -172,7 +171,7 @@ private void FireBullet () {
 	            	StartCoroutine("muzzleMP5");
 	            	
                     //Add Bullet
-                    GameObject instance3 = Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation) as GameObject;
+                    Instantiate(bulletPref, posicaoBala.transform.position, posicaoBala.transform.rotation);
 			    }
 
 
