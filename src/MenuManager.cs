@@ -58,16 +58,14 @@ public class MenuManager : MonoBehaviour
 
 	public virtual void ClickMission(int mission)
 	{
-		AudioSource audioSource = default(AudioSource);
-		audioSource = (AudioSource)GetComponent(typeof(AudioSource));
+		AudioSource audioSource = (AudioSource)GetComponent(typeof(AudioSource));
 		audioSource.PlayOneShot(clickMissionSound);
 		StartCoroutine_Auto(WaitAndLoadLevel(mission));
 	}
 
 	public virtual void ClickPlay()
 	{
-		AudioSource audioSource = default(AudioSource);
-		audioSource = (AudioSource)GetComponent(typeof(AudioSource));
+		AudioSource audioSource = (AudioSource)GetComponent(typeof(AudioSource));
 		audioSource.PlayOneShot(soundPlay);
 		crossPromotion.active = false;
 		homeGroup.active = false;
@@ -77,15 +75,13 @@ public class MenuManager : MonoBehaviour
 
 	public virtual void ClickLockedLevel()
 	{
-		AudioSource audioSource = default(AudioSource);
-		audioSource = (AudioSource)GetComponent(typeof(AudioSource));
+		AudioSource audioSource = (AudioSource)GetComponent(typeof(AudioSource));
 		audioSource.PlayOneShot(lockedLevel);
 	}
 
 	public virtual void ClickRate()
 	{
-		AudioSource audioSource = default(AudioSource);
-		audioSource = (AudioSource)GetComponent(typeof(AudioSource));
+		AudioSource audioSource = (AudioSource)GetComponent(typeof(AudioSource));
 		audioSource.PlayOneShot(soundPlay);
 		WaitAndRate();
 	}
@@ -101,13 +97,13 @@ public class MenuManager : MonoBehaviour
 		PlayerPrefs.SetInt("objetivo", mission);
 		loadingImage.active = true;
 		// The one-second wait lets the loading image show and the click sound play.
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		Application.LoadLevel(GetLevelByMission(mission));
 	}
 
 	public virtual string GetLevelByMission(int mission)
 	{
-		string result = default(string);
+		string result;
 		// Missions 1 to 6 load "cenario1"; every higher number loads "cenario2".
 		if (mission <= 6)
 		{

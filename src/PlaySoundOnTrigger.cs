@@ -13,11 +13,10 @@ public class PlaySoundOnTrigger : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		AudioSource audioSource = default(AudioSource);
-		audioSource = (AudioSource)GetComponents(typeof(AudioSource))[0];
-		int num = PlayerPrefs.GetInt("objetivo");
+		AudioSource audioSource = (AudioSource)GetComponents(typeof(AudioSource))[0];
+		int mission = PlayerPrefs.GetInt("objetivo");
 		// Missions 1-3 and 7-9 get the hostage line.
-		if (num == 1 || num == 2 || num == 3 || num == 7 || num == 8 || num == 9)
+		if (mission == 1 || mission == 2 || mission == 3 || mission == 7 || mission == 8 || mission == 9)
 		{
 			audioSource.PlayOneShot(saveTheHostageSound);
 		}
@@ -25,8 +24,8 @@ public class PlaySoundOnTrigger : MonoBehaviour
 		{
 			audioSource.PlayOneShot(letsGoSound);
 		}
-		InvokeRepeating("PlayRandomSound", (float)5, (float)5);
-		yield return new WaitForSeconds((float)2);
+		InvokeRepeating("PlayRandomSound", 5, 5);
+		yield return new WaitForSeconds(2);
 		// The object needs a second AudioSource; it starts two seconds in.
 		audioSource = (AudioSource)GetComponents(typeof(AudioSource))[1];
 		audioSource.Play();
@@ -35,13 +34,12 @@ public class PlaySoundOnTrigger : MonoBehaviour
 	public virtual void PlayRandomSound()
 	{
 		// Integer Range excludes 3, so about half the five-second ticks play a clip.
-		int num = UnityEngine.Random.Range(1, 3);
-		if (num == 1)
+		int chance = UnityEngine.Random.Range(1, 3);
+		if (chance == 1)
 		{
-			AudioSource audioSource = default(AudioSource);
-			audioSource = (AudioSource)GetComponent(typeof(AudioSource));
-			int num2 = UnityEngine.Random.Range(0, sounds.Length);
-			audioSource.PlayOneShot(sounds[num2]);
+			AudioSource audioSource = (AudioSource)GetComponent(typeof(AudioSource));
+			int index = UnityEngine.Random.Range(0, sounds.Length);
+			audioSource.PlayOneShot(sounds[index]);
 		}
 	}
 
