@@ -69,36 +69,36 @@ public class contadorInimigos : MonoBehaviour {
 	/// Splits a count from 0 to 39 into a tens sprite and a units digit, e.g. 27 activates
 	/// TensDigit2 and unidades(7). Values outside 0..39 change nothing.
 	/// </summary>
-	public void dezenas(int dezena){
+	public void dezenas(int quantidade){
 		
 		
 		// Each branch clears all tens sprites first, so only one tens sprite is ever left active.
-		if (dezena>=0 && dezena<=9){
+		if (quantidade>=0 && quantidade<=9){
 			
 			zerarDezena();
 			TensDigit0.gameObject.SetActive(true);
-			unidade=dezena;
+			unidade=quantidade;
 			unidades(unidade);
 		}
 		
-		if (dezena>=10 && dezena<=19){
+		if (quantidade>=10 && quantidade<=19){
 			zerarDezena();
 			TensDigit1.gameObject.SetActive(true);
-			unidade=dezena-10;
+			unidade=quantidade-10;
 			unidades(unidade);
 		}
 		
-		if (dezena>=20 && dezena<=29){
+		if (quantidade>=20 && quantidade<=29){
 			zerarDezena();
 			TensDigit2.gameObject.SetActive(true);
-			unidade=dezena-20;
+			unidade=quantidade-20;
 			unidades(unidade);
 		}
 		
-		if (dezena>=30 && dezena<=39){
+		if (quantidade>=30 && quantidade<=39){
 			zerarDezena();
 			TensDigit3.gameObject.SetActive(true);
-			unidade=dezena-30;
+			unidade=quantidade-30;
 			unidades(unidade);
 		}
 	}

@@ -24,24 +24,24 @@ public class controladorObjetivos : MonoBehaviour {
 	void  Start (){
 		PlayerPrefs.SetInt ("qtdInimigos", 0);
 		PlayerPrefs.SetInt("refem", 0);
-		int temp = PlayerPrefs.GetInt ("objetivo");			
+		int objetivo = PlayerPrefs.GetInt ("objetivo");			
 		
 		// Each goal pair spawns that many hostages at fixed points, 1 to 3, and shows the matching
 		// text; goals 4 to 12 only show a kill target.
-		if(temp == 1 || temp==7){
+		if(objetivo == 1 || objetivo==7){
 
 			Instantiate(refem, posRefem1.transform.position, posRefem1.transform.rotation);
 			bomba1.gameObject.SetActive(true);
 		}
 		
-		if(temp == 2 || temp==8){
+		if(objetivo == 2 || objetivo==8){
 			
 			Instantiate(refem, posRefem1.transform.position, posRefem1.transform.rotation);
 			Instantiate(refem, posRefem2.transform.position, posRefem2.transform.rotation);
 			bomba2.gameObject.SetActive(true);
 		}
 		
-		if(temp==3 || temp==9){
+		if(objetivo==3 || objetivo==9){
 			
 			Instantiate(refem, posRefem1.transform.position, posRefem1.transform.rotation);
 			Instantiate(refem, posRefem2.transform.position, posRefem2.transform.rotation);
@@ -50,14 +50,14 @@ public class controladorObjetivos : MonoBehaviour {
 
 		}
 		
-		if(temp==4 || temp==10 ){
+		if(objetivo==4 || objetivo==10 ){
 			kill10.gameObject.SetActive(true);
 		}
 		
-		if(temp==5 || temp==11 ){
+		if(objetivo==5 || objetivo==11 ){
 			kill20.gameObject.SetActive(true);
 		}
-		if(temp==6 || temp==12 ){
+		if(objetivo==6 || objetivo==12 ){
 			kill30.gameObject.SetActive(true);
 		}
 	}
